@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Timer4 : MonoBehaviour {
+	public Text Timertext;
+	
+	private float StartTime;
+	public GameObject levelfail;
+	private bool isFail;
+	void Start () {
+		isFail = false;
+		// Level time limit is 75 seconds.
+		StartTime = 75f;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		StartTime = StartTime - Time.deltaTime ;
+		// 75 seconds shows as 1:15 and 62.2 as 1:02, because the int cast truncates the minutes.
+		string	minutes = ((int)StartTime / 60).ToString ();
+		string	seconds = (StartTime % 60).ToString ("00");
+		Timertext.text =  minutes+":"+seconds;
+		// isFail makes the fail panel, time freeze and ad calls happen only once.
+		if (StartTime < 0 && !isFail) {
+			isFail = true;
+			levelfail.SetActive(true);
+			Time.timeScale = 0;
+			AdsManager.Instance.ShowBannerAtTop();
+			AdsManager.Instance.ShownativeaddLarge();
+			AdsManager.Instance.ShowUnityAddAndHeyzapp();
+		}
+	}
+}
