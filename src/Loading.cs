@@ -13,6 +13,7 @@ public class Loading : MonoBehaviour {
 	}
 	public void loading()
 	{
+		loading_panal.SetActive(true);
 	}
 	/// <summary>
 	/// Waits one second of scaled time, so it stalls while Time.timeScale is 0. Then it loads build

@@ -14,11 +14,11 @@ public class Timer : MonoBehaviour {
 
 		// Counts down from 60 in scaled time and holds at zero. "f2" shows values like 59.37.
 		myCoolTimer-=Time.deltaTime;
-		timerText.text = myCoolTimer.ToString ("f2");
 		if(myCoolTimer<=0)
 		{
 			myCoolTimer = 0;
 		}
+		timerText.text = myCoolTimer.ToString ("f2");
 
 	}
 }

@@ -16,9 +16,9 @@ public class Timer4 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		StartTime = StartTime - Time.deltaTime ;
-		// 75 seconds shows as 1:15 and 62.2 as 1:02, because the int cast truncates the minutes.
+		// 75 seconds shows as 1:15 and 62.2 as 1:02, because the int casts truncate the minutes and the seconds.
 		string	minutes = ((int)StartTime / 60).ToString ();
-		string	seconds = (StartTime % 60).ToString ("00");
+		string	seconds = ((int)StartTime % 60).ToString ("00");
 		Timertext.text =  minutes+":"+seconds;
 		// isFail makes the fail panel, time freeze and ad calls happen only once.
 		if (StartTime < 0 && !isFail) {

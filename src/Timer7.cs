@@ -16,9 +16,9 @@ public class Timer7 : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		StartTime = StartTime - Time.deltaTime ;
-		// 80 seconds shows as 1:20 and 70.4 as 1:10, because the int cast truncates the minutes.
+		// 80 seconds shows as 1:20 and 70.4 as 1:10, because the int casts truncate the minutes and the seconds.
 		string	minutes = ((int)StartTime / 60).ToString ();
-		string	seconds = (StartTime % 60).ToString ("00");
+		string	seconds = ((int)StartTime % 60).ToString ("00");
 		Timertext.text =  minutes+":"+seconds;
 		// isFail makes the fail panel, time freeze and ad calls happen only once.
 		if (StartTime < 0 && !isFail) {
