@@ -10,19 +10,19 @@ using UnityEngine.UI;
 static class Program {
 	static main_manu menu;
 	static gameplay truck;
-	static readonly Dictionary<string, string> shown = new Dictionary<string, string> ();
+	static Dictionary<string, string> shown = new Dictionary<string, string> ();
 
 	static void Main ()
 	{
 		Engine.buildScene = Build;
+		Console.WriteLine ("== scene 0, the splash");
 		Engine.Load (0);
-		Report ("scene 0, the splash");
+		Report ();
 		Until ("the splash fills and loads the menu", () => Application.loadedLevel == 1);
 		Until ("the menu shows", () => menu.menu.activeSelf);
 		Tap ("Sound", menu.Sound);
 		Tap ("Sound", menu.Sound);
-		Engine.Press (KeyCode.Escape);
-		Tap ("Escape", () => { });
+		Tap ("Escape", () => Engine.Press (KeyCode.Escape));
 		Tap ("quitno", menu.quitno);
 		Tap ("play", menu.play);
 		Tap ("level_2", menu.level_2);
@@ -108,32 +108,32 @@ static class Program {
 
 	static void Tap (string what, Action handler)
 	{
+		Console.WriteLine ("== " + what);
 		handler ();
 		Engine.Frame ();
-		Report (what);
+		Report ();
 	}
 
 	static void Until (string what, Func<bool> done)
 	{
+		Console.WriteLine ("== " + what);
 		int frames = 0;
 		for (; !done () && frames < 100000; frames++)
 			Engine.Frame ();
-		Report (what + " (" + frames + " frames)");
+		Console.WriteLine ("   after " + frames + " frames");
+		Report ();
 	}
 
 	// Prints each object, and the level, timeScale and volume, whose state differs from the last report.
-	static void Report (string step)
+	static void Report ()
 	{
-		Console.WriteLine ("== " + step);
 		var now = Engine.scene.ToDictionary (o => o.name, State);
 		now ["level"] = Application.loadedLevel.ToString ();
 		now ["timeScale"] = Time.timeScale.ToString ();
 		now ["volume"] = AudioListener.volume.ToString ();
 		foreach (var pair in now.Where (p => !shown.TryGetValue (p.Key, out string old) || old != p.Value))
 			Console.WriteLine ("   " + pair.Key + ": " + pair.Value);
-		shown.Clear ();
-		foreach (var pair in now)
-			shown [pair.Key] = pair.Value;
+		shown = now;
 	}
 
 	static string State (GameObject o)

@@ -112,7 +112,7 @@ namespace UnityEngine {
 	/// </summary>
 	public static class Engine {
 		public static readonly List<GameObject> scene = new List<GameObject> ();
-		public static float frameLength = 1f / 60;
+		public const float frameLength = 1f / 60;
 		// Builds scene n's objects when Application.LoadLevel(n) takes effect.
 		public static Action<int> buildScene;
 		public static bool quit;
