@@ -62,12 +62,15 @@ public class gameplay : MonoBehaviour {
 	}
 	public void Next()
 	{
-		// Advances the level number that levelselection reads in Start. FutureLevels shows once
-		// the saved "levels" value is 8 or more.
-		main_manu.levelNo++;
-		Application.LoadLevel(2);
-		Time.timeScale = 1;
-		if(PlayerPrefs.GetInt("levels")>=8)
+		// Advances the level number that levelselection reads in Start. After level 8, the last,
+		// FutureLevels shows in this scene instead, and time stays as the complete screen left it.
+		if(main_manu.levelNo<8)
+		{
+			main_manu.levelNo++;
+			Application.LoadLevel(2);
+			Time.timeScale = 1;
+		}
+		else
 		{
 			FutureLevels.SetActive(true);
 		}

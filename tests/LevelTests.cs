@@ -96,9 +96,16 @@ public class LevelTests : EngineTest {
 		Frames (1);
 		Assert.Equal (4, main_manu.levelNo);
 		Assert.Equal (2, Application.loadedLevel);
-		PlayerPrefs.SetInt ("levels", 8);
+		truck = Truck ();
+		Frames (1);
+		main_manu.levelNo = 8;
+		Time.timeScale = 0;
 		truck.Next ();
+		Frames (1);
+		Assert.Equal (8, main_manu.levelNo);
 		Assert.True (truck.FutureLevels.activeSelf);
+		Assert.Contains (truck.gameObject, Engine.scene);
+		Assert.Equal (0, Time.timeScale);
 	}
 
 	[Fact]
