@@ -11,7 +11,7 @@ public class main_manu : MonoBehaviour {
 	//sound
 	public Sprite[] sound_img;
 	public GameObject sound_btn;
-	bool awaaz;
+	bool muted;
 	//selection
 	public GameObject selection;
 	//quit
@@ -22,10 +22,10 @@ public class main_manu : MonoBehaviour {
 	
 	void Start ()
 	{
-		// Only an exact 0 or 1 updates the button; awaaz true means muted.
+		// Only an exact 0 or 1 updates the button.
 		if(AudioListener.volume == 0) { 
 			sound_btn.GetComponent<Image>().sprite = sound_img[1];
-			awaaz = true;
+			muted = true;
 		}
 		if(AudioListener.volume == 1) { 
 			sound_btn.GetComponent<Image>().sprite = sound_img[0];
@@ -82,17 +82,17 @@ public class main_manu : MonoBehaviour {
 	//sound
 	public void Sound()
 	{
-		if(awaaz == false)
+		if(muted == false)
 		{
 			sound_btn.GetComponent<Image>().sprite = sound_img[1];
 			AudioListener.volume = 0;
-			awaaz = true;
+			muted = true;
 		}
 		else
 		{
 			sound_btn.GetComponent<Image>().sprite = sound_img[0];
 			AudioListener.volume = 1;
-			awaaz = false;
+			muted = false;
 		}
 	}
 	//more games
