@@ -13,11 +13,11 @@ public class LevelComp : MonoBehaviour {
 	void Update () {
 	
 	}
-	public void OnTriggerEnter(Collider Object)
+	public void OnTriggerEnter(Collider col)
 	{
 		// Entering a trigger tagged "L" shows the complete panel after one scaled second. This
 		// does not change timeScale.
-		if (Object.gameObject.tag == "L")
+		if (col.gameObject.tag == "L")
 		{
 			StartCoroutine (comp());
 		}
